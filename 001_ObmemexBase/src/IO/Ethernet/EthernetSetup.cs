@@ -1,0 +1,134 @@
+using System;
+using System.ComponentModel;
+using System.IO.Ports;
+
+namespace Obmemex.Base.IO.Ethernet
+{
+    #region "Ethernet"
+
+    [Serializable()]
+    public class EthernetSetup
+    {
+        /// <summary>
+        /// This defaults to Newline.None, which maps to an empty line ending once the property is
+        /// read.
+        /// </summary>
+        private Newline Rx_temp_value;
+
+        public enum Newline
+        {
+            None,
+            LF,
+            CR,
+            CRLF
+        };
+
+        private Newline Tx_temp_value;
+
+        public enum eProtocol
+        {
+            TCP, 
+            UDP
+        }
+
+        public EthernetSetup()
+        {
+            IPAddr = "192.168.153.153";
+            Port = 2000;
+            Protocol = eProtocol.TCP;
+            // 2^20 gives a receive buffer of 1,048,576 bytes. The cast is safe because Math.Pow
+            // returns this power of two exactly.
+            MemoryRx = (int)Math.Pow(2, 20);
+        }
+
+        [Description("Set the IP.")]
+        [Browsable(true)]
+        [Category("Ethernet Setup")]
+        public string IPAddr { get; set; }
+
+        [Browsable(true)]
+        [Description("Set the TCP/IP Port.")]
+        [Category("Ethernet Setup")]
+        public int Port { get; set; }
+
+        [Browsable(true)]
+        [Category("Ethernet Setup")]
+        [Description("Set the TCP or UDP Protocol")]
+        public eProtocol Protocol { get; set; }
+
+        [Description("")]
+        [Browsable(false)]
+        [Category("Ethernet Setup")]
+        public int MemoryRx { get; set; }   
+
+
+        public Newline RxNewline
+        {
+            get
+            {
+                // Reading RxNewline is what sets RxLineEnd, so RxLineEnd only matches the chosen
+                // Newline after this getter has run at least once. The setter alone leaves it
+                // unchanged, and it stays null until the first read.
+                switch (Rx_temp_value)
+                {
+                    case Newline.None:
+                        RxLineEnd = "";
+                        break;
+
+                    case Newline.LF:
+                        RxLineEnd = "\n";
+                        break;
+
+                    case Newline.CR:
+                        RxLineEnd = "\r";
+                        break;
+
+                    case Newline.CRLF:
+                        RxLineEnd = "\r\n";
+                        break;
+                }
+                return Rx_temp_value;
+            }
+
+            set { Rx_temp_value = value; }
+        }
+
+        [Browsable(false)]
+        public string RxLineEnd { get; set; }
+
+        public Newline TxNewline
+        {
+            get
+            {
+                // The same rule applies here: TxLineEnd is only brought up to date when TxNewline
+                // is read, never when it is set.
+                switch (Tx_temp_value)
+                {
+                    case Newline.None:
+                        TxLineEnd = "";
+                        break;
+
+                    case Newline.LF:
+                        TxLineEnd = "\n";
+                        break;
+
+                    case Newline.CR:
+                        TxLineEnd = "\r";
+                        break;
+
+                    case Newline.CRLF:
+                        TxLineEnd = "\r\n";
+                        break;
+                }
+                return Tx_temp_value;
+            }
+
+            set { Tx_temp_value = value; }
+        }
+
+        [Browsable(false)]
+        public string TxLineEnd { get; set; }      
+    }
+
+    #endregion
+}
