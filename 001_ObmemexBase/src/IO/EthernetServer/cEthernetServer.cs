@@ -312,14 +312,14 @@ namespace Obmemex.Base.IO.EthernetServer
                     udp_ep  = new IPEndPoint(IPAddress.Any, 0);
                     udp_server = new System.Net.Sockets.UdpClient(oEthernetSetup.Port);
 
-                    ListenThreadUDP = new Thread(new ThreadStart(ListenForInMexUDP));
-                    ListenThreadUDP.Priority = ThreadPriority.Normal;
-                    ListenThreadUDP.Start();
-
                     // While false, the UDP receive loop runs. Disconnect sets it true to stop the
                     // loop.
                     bUDPlisten = false;
                     bUDPisActive = true;
+
+                    ListenThreadUDP = new Thread(new ThreadStart(ListenForInMexUDP));
+                    ListenThreadUDP.Priority = ThreadPriority.Normal;
+                    ListenThreadUDP.Start();
                 }
 
                 // Log
