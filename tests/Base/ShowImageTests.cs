@@ -12,7 +12,7 @@ namespace Obmemex.Tests.Base
     {
         internal static void Click(Control oControl, string sHandler)
         {
-            oControl.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oControl, new object[] { null, System.EventArgs.Empty });
+            oControl.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oControl, new object[] { null, null });
         }
 
         [Fact]

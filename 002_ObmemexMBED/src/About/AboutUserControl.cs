@@ -173,6 +173,7 @@ namespace Obmemex.MBED.About
             url += "&item_name=" + description;
             url += "&currency_code=" + currency;
             url += "&bn=PP%2dDonationsBF";
+            Process.Start(url);
         }
 
         #endregion

@@ -1,6 +1,5 @@
 using Obmemex.Base.Events;
 using Obmemex.Base.Invoke;
-using Obmemex.Base.Stream;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
