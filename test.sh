@@ -1,5 +1,7 @@
 #!/usr/bin/env bash
-# Restores, builds and runs every test under a virtual display.
+# Builds the native stand-ins, then restores, builds and runs every test under a virtual display.
+# The serial tests need the modem-line ioctl stand-in preloaded into the test host (see README).
 set -euo pipefail
 cd "$(dirname "$0")"
-xvfb-run -a dotnet test Obmemex.slnx "$@"
+make -s -C stubs
+LD_PRELOAD="$PWD/stubs/bin/libptyioctl.so" xvfb-run -a dotnet test Obmemex.slnx "$@"

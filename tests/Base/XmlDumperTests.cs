@@ -11,7 +11,7 @@ namespace Obmemex.Tests.Base
         public void SettingsSavedAreLoadedBack()
         {
             string sFile = Path.Combine(TestPath.NewFolder(), "eth.xml");
-            var oSetup = new EthernetSetup { IPAddr = "127.0.0.1", Port = 4321, Protocol = EthernetSetup.eProtocol.UDP, TxNewline = EthernetSetup.Newline.LF };
+            var oSetup = new EthernetSetup { IPAddr = "127.0.0.1", Port = 4321, Protocol = EthernetSetup.eProtocol.UDP, TxNewline = EthernetSetup.Newline.CRLF };
 
             Assert.True(XmlDumper.XmlConfigSerialize(sFile, oSetup));
             var oLoaded = (EthernetSetup)XmlDumper.XmlConfigDeserialize(sFile, typeof(EthernetSetup));
@@ -19,8 +19,8 @@ namespace Obmemex.Tests.Base
             Assert.Equal("127.0.0.1", oLoaded.IPAddr);
             Assert.Equal(4321, oLoaded.Port);
             Assert.Equal(EthernetSetup.eProtocol.UDP, oLoaded.Protocol);
-            Assert.Equal(EthernetSetup.Newline.LF, oLoaded.TxNewline);
-            Assert.Equal("\n", oLoaded.TxLineEnd);
+            Assert.Equal("\r\n", oLoaded.TxLineEnd);
+            Assert.Equal(EthernetSetup.Newline.CRLF, oLoaded.TxNewline);
         }
 
         [Fact]

@@ -20,7 +20,11 @@ namespace Obmemex.Base.XML
                 streamWriter = new StreamWriter(sPath, false);
                 var type = obj.GetType();
                 var xmlSerializer = new XmlSerializer(type);
-                xmlSerializer.Serialize(streamWriter, obj);
+                // Line ends are written as character references, so a "\r\n" setting loads back
+                // as "\r\n" and not as the "\n" a reader turns raw line ends into.
+                var xmlWriter = XmlWriter.Create(streamWriter, new XmlWriterSettings { Indent = true, NewLineHandling = NewLineHandling.Entitize });
+                xmlSerializer.Serialize(xmlWriter, obj);
+                xmlWriter.Close();
                 streamWriter.Close();
                 streamWriter.Dispose();
                 return true;
