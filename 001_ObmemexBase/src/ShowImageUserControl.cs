@@ -284,7 +284,7 @@ namespace Obmemex.Base
                 {
                     // n counts saves across all operations, so successive outputs get distinct
                     // names within one instance.
-                    GrayImage.Save(PathImage + "out_" + n + ".bmp");
+                    GrayImage.Save(Path.Combine(PathImage, "out_" + n + ".bmp"));
                     n++;
                 }
                 pictureBoxImage.Image = GrayImage;
@@ -316,7 +316,7 @@ namespace Obmemex.Base
                 
                 if (bSaveEnable)
                 {
-                    ThresImage.Save(PathImage + "out_" + n + ".bmp");
+                    ThresImage.Save(Path.Combine(PathImage, "out_" + n + ".bmp"));
                     n++;
                 }
                 pictureBoxImage.Image = ThresImage;
@@ -345,7 +345,7 @@ namespace Obmemex.Base
                 Bitmap edgeImage = SetProcessingObj.EdgeDetections(inputImage);
                 if (bSaveEnable)
                 {
-                    edgeImage.Save(PathImage + "out_" + n + ".bmp");
+                    edgeImage.Save(Path.Combine(PathImage, "out_" + n + ".bmp"));
                     n++;
                 }
                 pictureBoxImage.Image = edgeImage;
@@ -426,7 +426,7 @@ namespace Obmemex.Base
                     {
                         // Only the blob image is saved; the green rectangles exist only on screen.
                         structBlob o1 = o[0];
-                        o1.BlobImage.Save(PathImage + "out_" + n + ".bmp");
+                        o1.BlobImage.Save(Path.Combine(PathImage, "out_" + n + ".bmp"));
                         n++;
                     }
                 }               
@@ -467,7 +467,7 @@ namespace Obmemex.Base
                 Bitmap ThresImage = SetProcessingObj.Median(InputImage);
                 if (bSaveEnable)
                 {
-                    ThresImage.Save(PathImage + "out_" + n + ".bmp");
+                    ThresImage.Save(Path.Combine(PathImage, "out_" + n + ".bmp"));
                     n++;
                 }
                 pictureBoxImage.Image = ThresImage;

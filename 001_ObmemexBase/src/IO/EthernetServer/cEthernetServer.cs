@@ -298,12 +298,11 @@ namespace Obmemex.Base.IO.EthernetServer
 
                     // The accept backlog is 5 pending connections.
                     listener.Start(5);
+                    bIsOpen = true;
 
                     ListenThread = new Thread(new ThreadStart(ListenForClients));
                     ListenThread.Priority = ThreadPriority.Normal;
                     ListenThread.Start();
-
-                    bIsOpen = true;
                 }
                 else//UDP
                 {
