@@ -72,13 +72,18 @@ namespace Obmemex.Example
             return FromGray(GrayLevels(original));
         }
 
-        public Bitmap Thresh(Bitmap image)
+        private int[,] ThreshLevels(Bitmap image)
         {
             int[,] aGray = GrayLevels(image);
             for (int x = 0; x < aGray.GetLength(0); x++)
                 for (int y = 0; y < aGray.GetLength(1); y++)
                     aGray[x, y] = aGray[x, y] >= iThreshold ? 255 : 0;
-            return FromGray(aGray);
+            return aGray;
+        }
+
+        public Bitmap Thresh(Bitmap image)
+        {
+            return FromGray(ThreshLevels(image));
         }
 
         /// <summary>
@@ -131,7 +136,8 @@ namespace Obmemex.Example
         /// </summary>
         public List<structBlob> Blobs(Bitmap original)
         {
-            Bitmap oThresh = Thresh(original);
+            int[,] aThresh = ThreshLevels(original);
+            Bitmap oThresh = FromGray(aThresh);
             Rectangle oArea = new Rectangle(0, 0, oThresh.Width, oThresh.Height);
             if (bROISet[0] && bROISet[1])
             {
@@ -145,7 +151,7 @@ namespace Obmemex.Example
             {
                 for (int y = oArea.Top; y < oArea.Bottom; y++)
                 {
-                    if (bSeen[x, y] || oThresh.GetPixel(x, y).R == 0) continue;
+                    if (bSeen[x, y] || aThresh[x, y] == 0) continue;
                     int iLeft = x, iTop = y, iRight = x, iBottom = y;
                     bSeen[x, y] = true;
                     oQueue.Enqueue(new Point(x, y));
@@ -156,7 +162,7 @@ namespace Obmemex.Example
                         iTop = Math.Min(iTop, p.Y); iBottom = Math.Max(iBottom, p.Y);
                         foreach (Point q in new[] { new Point(p.X + 1, p.Y), new Point(p.X - 1, p.Y), new Point(p.X, p.Y + 1), new Point(p.X, p.Y - 1) })
                         {
-                            if (oArea.Contains(q) && !bSeen[q.X, q.Y] && oThresh.GetPixel(q.X, q.Y).R != 0)
+                            if (oArea.Contains(q) && !bSeen[q.X, q.Y] && aThresh[q.X, q.Y] != 0)
                             {
                                 bSeen[q.X, q.Y] = true;
                                 oQueue.Enqueue(q);
