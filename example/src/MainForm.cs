@@ -110,7 +110,7 @@ namespace Obmemex.Example
             // 
             // MainForm
             // 
-            this.ClientSize = new System.Drawing.Size(800, 560);
+            this.ClientSize = new System.Drawing.Size(960, 600);
             this.Controls.Add(this.oTabs);
             this.Controls.Add(this.oBoardStatus);
             this.Controls.Add(this.oBluetoothStatus);
