@@ -3,7 +3,6 @@
 # stand-ins stop when the example closes. Without a display, the example runs under xvfb-run.
 set -euo pipefail
 cd "$(dirname "$0")"
-make -s -C stubs
 dotnet build example/Obmemex.Example.csproj -nologo -v q
 pids=()
 trap 'kill "${pids[@]}" 2>/dev/null || true' EXIT

@@ -6,6 +6,7 @@ namespace Obmemex.Example
     using System.Windows.Forms;
     using Obmemex.Base;
     using Obmemex.Base.Events;
+    using Obmemex.Base.Invoke;
     using Obmemex.Base.IO.Ethernet;
     using Obmemex.Base.IO.Serial;
     using Obmemex.MBED.About;
@@ -32,14 +33,14 @@ namespace Obmemex.Example
             oProcessing.XMLNameFile = Path.Combine(Application.StartupPath, "Processing.xml");
             oShowImage.SetProcessingObj = oProcessing;
 
-            oBoard.ErrorReceived += (s, e) => Status(oBoardStatus, "Board: " + ((DataStreamEventArgs)e).Data);
-            oBoard.InfoReceived += (s, e) => Status(oBoardStatus, "Board: " + ((DataStreamEventArgs)e).Data);
+            oBoard.ErrorReceived += (s, e) => InvokeTextbox.StampOnTextbox("Board: " + ((DataStreamEventArgs)e).Data, oBoardStatus);
+            oBoard.InfoReceived += (s, e) => InvokeTextbox.StampOnTextbox("Board: " + ((DataStreamEventArgs)e).Data, oBoardStatus);
             oBoard.DataReceived += (s, e) => oOVGrabber.WriteData(s);
             oOVGrabber.DataReceived += (s, e) => oBoard.WriteString(((DataStreamEventArgs)e).Data);
             oAccelerometer.DataReceived += (s, e) => oBoard.WriteString(((DataStreamEventArgs)e).Data);
 
-            oBluetooth.ErrorReceived += (s, e) => Status(oBluetoothStatus, "Bluetooth: " + ((DataStreamEventArgs)e).Data);
-            oBluetooth.InfoReceived += (s, e) => Status(oBluetoothStatus, "Bluetooth: " + ((DataStreamEventArgs)e).Data);
+            oBluetooth.ErrorReceived += (s, e) => InvokeTextbox.StampOnTextbox("Bluetooth: " + ((DataStreamEventArgs)e).Data, oBluetoothStatus);
+            oBluetooth.InfoReceived += (s, e) => InvokeTextbox.StampOnTextbox("Bluetooth: " + ((DataStreamEventArgs)e).Data, oBluetoothStatus);
             oBluetooth.DataReceived += (s, e) => oBluetoothCMD.WriteData(((DataStreamEventArgs)e).Data);
             oBluetoothCMD.DataReceived += (s, e) => oBluetooth.WriteString(((DataStreamEventArgs)e).Data);
 
@@ -48,14 +49,6 @@ namespace Obmemex.Example
             oOVGrabber.IsConnected = oBoard.IsConnected;
             oBluetooth.InitObject();
             oBluetooth.Connect();
-        }
-
-        private static void Status(Label oStatus, string sText)
-        {
-            if (oStatus.InvokeRequired)
-                oStatus.BeginInvoke(new MethodInvoker(() => oStatus.Text = sText));
-            else
-                oStatus.Text = sText;
         }
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)

@@ -2,8 +2,8 @@ namespace Obmemex.Base.Invoke
 {
     using System.Windows.Forms;
     /// <summary>
-    /// Writes to a TextBox from any thread: a call from another thread is posted to the thread
-    /// that owns the control.
+    /// Writes to a TextBox (StampOnTextbox: to any control's Text) from any thread: a call from
+    /// another thread is posted to the thread that owns the control.
     /// </summary>
     public static class InvokeTextbox
     {
@@ -15,12 +15,12 @@ namespace Obmemex.Base.Invoke
                 oTextBox.AppendText(sText);
         }
 
-        public static void StampOnTextbox(string sText, TextBox oTextBox)
+        public static void StampOnTextbox(string sText, Control oControl)
         {
-            if (oTextBox.InvokeRequired)
-                oTextBox.BeginInvoke(new MethodInvoker(() => oTextBox.Text = sText));
+            if (oControl.InvokeRequired)
+                oControl.BeginInvoke(new MethodInvoker(() => oControl.Text = sText));
             else
-                oTextBox.Text = sText;
+                oControl.Text = sText;
         }
     }
 }
