@@ -184,16 +184,18 @@ namespace Obmemex.Base
                 oImageProp.PathImage = oFolderBrowser.SelectedPath;
                 LFile = new List<string>(Directory.EnumerateFiles(oFolderBrowser.SelectedPath).Where(s => s.EndsWith(".jpg") || s.EndsWith(".JPG")
                 || s.EndsWith(".bmp") || s.EndsWith(".BMP") || s.EndsWith(".tiff") || s.EndsWith(".TIFF") || s.EndsWith(".png") || s.EndsWith(".PNG")));               
+                index = 0;
             }
-            // A new folder list may not match the current index, so processing stays blocked until
+            // A new folder list starts again from no file shown, so processing stays blocked until
             // the user navigates. This also runs when the dialog is cancelled.
             bStartEnable = false;
         }
         public void ListFolder(List<string> list)
         {
-            // index and bStartEnable are kept, so the caller must ensure index - 1 is still valid
-            // in the new list.
+            // As with a folder loaded by the button, the new list starts from no file shown.
             LFile = list;
+            index = 0;
+            bStartEnable = false;
         }
         private void buttonBW_Click(object sender, EventArgs e)
         {
@@ -211,6 +213,7 @@ namespace Obmemex.Base
                     // Navigation drops the grayscale result so later operations reload the new
                     // file instead of reusing the previous picture.
                     GrayImage = null;
+                    Image oPrevious = pictureBoxImage.Image;
                     if (index > 0)
                     {
                         sPath = LFile[index - 1];
@@ -222,6 +225,8 @@ namespace Obmemex.Base
                         sPath = LFile[index - 1];
                         pictureBoxImage.Image = new Bitmap(sPath);
                     }
+                    // The picture it replaces is released, with the file it holds.
+                    if (oPrevious != null) oPrevious.Dispose();
                 }
                 else
                 {
@@ -246,6 +251,7 @@ namespace Obmemex.Base
                     // shown with index 1.
                     index++;
                     GrayImage = null;
+                    Image oPrevious = pictureBoxImage.Image;
                     if (LFile.Count > index - 1)
                     {
                         sPath = LFile[index - 1];
@@ -258,6 +264,7 @@ namespace Obmemex.Base
                         pictureBoxImage.Image = new Bitmap(sPath);
                         index++;
                     }
+                    if (oPrevious != null) oPrevious.Dispose();
                 }
                 else
                 {
@@ -361,8 +368,8 @@ namespace Obmemex.Base
             //Calcolo fattore di scala per ricalcolare la posizione delle blops
             sPath = LFile[index - 1];
             Bitmap Image = new Bitmap(sPath);
-            // The ratios follow the SizeMode property, not the current PictureBox mode.
-            if (SizeMode == ImageProp.Sizemode2.Normal)
+            // The ratios follow the current PictureBox mode, which Blob sets to stretch.
+            if (pictureBoxImage.SizeMode == PictureBoxSizeMode.Normal)
             {
                 iAddFactorX = 1F;
                 iAddFactorY = 1F;
@@ -375,6 +382,7 @@ namespace Obmemex.Base
                 iAddFactorX = (float)pictureBoxImage.Width / (float)(Image.Width);
                 iAddFactorY = (float)pictureBoxImage.Height / (float)(Image.Height);
             }
+            Image.Dispose();
         }
 
         private void buttonBlob_Click(object sender, EventArgs e)
@@ -524,17 +532,17 @@ namespace Obmemex.Base
             int h = 0;
             // These branches pick the top-left corner from whichever point lies left and above.
             // With p1=(50,80) and p2=(20,100), the result is x=20, y=80, w=30, h=20.
-            if (p1.X < p2.X && p1.Y < p2.Y)
+            if (p1.X <= p2.X && p1.Y <= p2.Y)
             {
                 x = p1.X;
                 y = p1.Y;
             }
-            if (p1.X > p2.X && p1.Y < p2.Y)
+            if (p1.X > p2.X && p1.Y <= p2.Y)
             {
                 x = p2.X;
                 y = p1.Y;
             }
-            if (p1.X < p2.X && p1.Y > p2.Y)
+            if (p1.X <= p2.X && p1.Y > p2.Y)
             {
                 x = p1.X;
                 y = p2.Y;
@@ -605,7 +613,7 @@ namespace Obmemex.Base
 
         private void pictureBoxImage_MouseMove(object sender, MouseEventArgs e)
         {
-            if (panning)
+            if (panning && pictureBoxImage.Image != null)
             {
                 DrawRect.Location = new Point(start.X - e.Location.X, start.Y - e.Location.Y);
                 // The offset is clamped to 0..Image.Width - DrawRect.Width. When the image is
@@ -663,7 +671,7 @@ namespace Obmemex.Base
             if (pictureBoxImage.Image != null && bNormalEnabe)
             {
                 e.Graphics.DrawImage(pictureBoxImage.Image,
-                    this.ClientRectangle,
+                    pictureBoxImage.ClientRectangle,
                     DrawRect,
                     GraphicsUnit.Pixel);
             }

@@ -95,6 +95,11 @@ namespace Obmemex.Tests.Base
                 Assert.Equal(-1, oSerial.Connect(oPty.A, 9600));
                 oSerial.SaveXMLFormClosing();
                 Assert.False(oSerial.IsConnected);
+
+                // Disposing the component, as its form does, lets the port go.
+                Assert.Equal(0, oSerial.Connect(oPty.A, 9600));
+                oSerial.Dispose();
+                Assert.False(oSerial.IsConnected);
             }
         }
 

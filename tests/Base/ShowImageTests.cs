@@ -50,6 +50,67 @@ namespace Obmemex.Tests.Base
                 Assert.Equal(lOrder[2], shown());
                 Click(oControl, "buttonBW_Click");
                 Assert.Equal(lOrder[1], shown());
+
+                // A shorter list starts again from its own files.
+                Click(oControl, "buttonFW_Click");
+                var lOne = Directory.EnumerateFiles(sFolder).Take(1).ToList();
+                oControl.ListFolder(lOne);
+                Click(oControl, "buttonBW_Click");
+                Assert.Equal(lOrder[0], shown());
+            }
+        }
+
+        private static void Mouse(Control oControl, string sHandler, int iX)
+        {
+            oControl.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oControl, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, iX, 0, 0) });
+        }
+
+        [Fact]
+        public void NormalModeShowsAndPansTheImageOneToOne()
+        {
+            string sFolder = TestPath.NewFolder();
+            var oControl = new ShowImageUserControl { PathImage = sFolder, SizeMode = ImageProp.Sizemode2.Normal };
+            using (var oForm = new Form())
+            {
+                oForm.Controls.Add(oControl);
+                oForm.Show();
+                var oPicture = (PictureBox)oControl.Controls.Find("pictureBoxImage", true)[0];
+                int iWidth = oPicture.Width;
+                // Dragging before any image is shown moves nothing.
+                Mouse(oControl, "pictureBoxImage_MouseDown", 20);
+                Mouse(oControl, "pictureBoxImage_MouseMove", 10);
+                Mouse(oControl, "pictureBoxImage_MouseUp", 10);
+
+                // Red up to ten pixels before the box's right edge, blue from there on.
+                using (var oBitmap = new Bitmap(iWidth + 50, oPicture.Height))
+                {
+                    using (var g = Graphics.FromImage(oBitmap))
+                    {
+                        g.Clear(Color.Red);
+                        g.FillRectangle(Brushes.Blue, iWidth - 10, 0, 60, oPicture.Height);
+                    }
+                    oBitmap.Save(Path.Combine(sFolder, "wide.png"));
+                }
+                oControl.ListFolder(Directory.EnumerateFiles(sFolder).ToList());
+                Click(oControl, "buttonFW_Click");
+                Click(oControl, "normalToolStripMenuItem_Click");
+                System.Func<int, int> painted = iX =>
+                {
+                    using (var oScreen = new Bitmap(oPicture.Width, oPicture.Height))
+                    {
+                        using (var g = Graphics.FromImage(oScreen))
+                        {
+                            oControl.GetType().GetMethod("pictureBoxImage_Paint", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oControl, new object[] { null, new PaintEventArgs(g, oPicture.ClientRectangle) });
+                        }
+                        return oScreen.GetPixel(iX, 1).ToArgb();
+                    }
+                };
+                Assert.Equal(Color.Red.ToArgb(), painted(iWidth - 20));
+                Assert.Equal(Color.Blue.ToArgb(), painted(iWidth - 5));
+
+                Mouse(oControl, "pictureBoxImage_MouseDown", 30);
+                Mouse(oControl, "pictureBoxImage_MouseMove", 15);
+                Assert.Equal(Color.Blue.ToArgb(), painted(iWidth - 20));
             }
         }
     }

@@ -31,6 +31,12 @@ namespace Obmemex.Tests.Base
             Assert.False(XmlDumper.XmlConfigSerialize(sMissing, new EthernetSetup()));
             Assert.Null(XmlDumper.XmlConfigDeserialize(sMissing, typeof(EthernetSetup)));
             Assert.Null(XmlDumper.XmlConfigDeserialize(null, typeof(EthernetSetup)));
+
+            // A file that does not parse is let go, so it can be written again at once.
+            string sBroken = Path.Combine(TestPath.NewFolder(), "eth.xml");
+            File.WriteAllText(sBroken, "<EthernetSetup><Port>");
+            Assert.Null(XmlDumper.XmlConfigDeserialize(sBroken, typeof(EthernetSetup)));
+            new FileStream(sBroken, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
     }
 }

@@ -77,6 +77,10 @@ namespace Obmemex.Tests.Example
                 var oPicture = (PictureBox)oControl.Controls.Find("pictureBoxImage", true)[0];
                 float fX = (float)oPicture.Width / 100, fY = (float)oPicture.Height / 80;
                 MethodInfo oMouseClick = typeof(ShowImageUserControl).GetMethod("pictureBoxImage_MouseClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                // In Normal size mode, Blob stretches the picture, and the ROI follows the stretch.
+                oControl.SizeMode = ImageProp.Sizemode2.Normal;
+                ShowImageTests.Click(oControl, "normalToolStripMenuItem_Click");
+                ShowImageTests.Click(oControl, "buttonBlob_Click");
 
                 ShowImageTests.Click(oControl, "button1_Click");
                 oMouseClick.Invoke(oControl, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, (int)(50 * fX), (int)(35 * fY), 0) });

@@ -32,14 +32,14 @@ namespace Obmemex.Base.Threading
                 if (Accomodate)
                 {
                     int newCpuId = iCpuID % cpuNum;
-                    SetThreadAffinityMask(GetCurrentThread(), new IntPtr(1 << newCpuId));
+                    SetThreadAffinityMask(GetCurrentThread(), new IntPtr(1L << newCpuId));
                     return true;
                 }
                 return false;
             }
             else
             {
-                SetThreadAffinityMask(GetCurrentThread(), new IntPtr(1 << iCpuID));
+                SetThreadAffinityMask(GetCurrentThread(), new IntPtr(1L << iCpuID));
                 return true;
             }
         }

@@ -50,9 +50,10 @@ namespace Obmemex.Base.XML
         public static object XmlConfigDeserialize(string sPath, Type oType)
         {
             object ssss;
+            var streamReader = default(StreamReader);
             try
             {
-                var streamReader = new StreamReader(sPath);
+                streamReader = new StreamReader(sPath);
                 var xmlSerializer = new XmlSerializer(oType);
                 // DTDs are prohibited and no resolver is set, so documents cannot pull in external
                 // entities.
@@ -65,6 +66,12 @@ namespace Obmemex.Base.XML
             }
             catch (Exception e)
             {
+                // The reader is still open when the file does not parse, so it is closed here.
+                if (streamReader != null)
+                {
+                    streamReader.Close();
+                    streamReader.Dispose();
+                }
                 // A null path gets a dedicated log message instead of the exception text.
                 if (sPath != null)
                 {

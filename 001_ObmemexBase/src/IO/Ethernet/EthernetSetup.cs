@@ -11,7 +11,7 @@ namespace Obmemex.Base.IO.Ethernet
     {
         /// <summary>
         /// This defaults to Newline.None, which maps to an empty line ending once the property is
-        /// read.
+        /// read or set.
         /// </summary>
         private Newline Rx_temp_value;
 
@@ -66,9 +66,8 @@ namespace Obmemex.Base.IO.Ethernet
         {
             get
             {
-                // Reading RxNewline is what sets RxLineEnd, so RxLineEnd only matches the chosen
-                // Newline after this getter has run at least once. The setter alone leaves it
-                // unchanged, and it stays null until the first read.
+                // This switch sets RxLineEnd from the chosen Newline. The setter runs it too, so
+                // RxLineEnd stays null only until the property is first read or set.
                 switch (Rx_temp_value)
                 {
                     case Newline.None:
@@ -90,7 +89,7 @@ namespace Obmemex.Base.IO.Ethernet
                 return Rx_temp_value;
             }
 
-            set { Rx_temp_value = value; }
+            set { Rx_temp_value = value; Rx_temp_value = RxNewline; }
         }
 
         [Browsable(false)]
@@ -100,8 +99,8 @@ namespace Obmemex.Base.IO.Ethernet
         {
             get
             {
-                // The same rule applies here: TxLineEnd is only brought up to date when TxNewline
-                // is read, never when it is set.
+                // The same rule applies here: reading or setting TxNewline brings TxLineEnd up to
+                // date.
                 switch (Tx_temp_value)
                 {
                     case Newline.None:
@@ -123,7 +122,7 @@ namespace Obmemex.Base.IO.Ethernet
                 return Tx_temp_value;
             }
 
-            set { Tx_temp_value = value; }
+            set { Tx_temp_value = value; Tx_temp_value = TxNewline; }
         }
 
         [Browsable(false)]

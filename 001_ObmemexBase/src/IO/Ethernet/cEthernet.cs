@@ -197,6 +197,8 @@ namespace Obmemex.Base.IO.Ethernet
                 // Dispatch a new task to listen the incoming Mex
                 ListenThread = new Thread(ListenForInMex);
                 ListenThread.Priority = ThreadPriority.Normal;
+                // A background thread does not keep the process alive once the host has closed.
+                ListenThread.IsBackground = true;
                 ListenThread.Start();
                 Logger.Logger.LogInformation("Ethernet Connected. " + oEthernetSetup.Protocol + " - " + oEthernetSetup.IPAddr + ":" + oEthernetSetup.Port);
                 if (InfoReceived != null) InfoReceived(this, new DataStreamEventArgs("Ethernet Connected. " + oEthernetSetup.Protocol + " - " + oEthernetSetup.IPAddr + ":" + oEthernetSetup.Port));
@@ -214,7 +216,7 @@ namespace Obmemex.Base.IO.Ethernet
 
         public int Disconnect()
         {
-            if ((myClient != null && myClient.Connected) || (oEthernetSetup.Protocol == EthernetSetup.eProtocol.UDP && udp != null))
+            if (myClient != null || (oEthernetSetup.Protocol == EthernetSetup.eProtocol.UDP && udp != null))
             {
                 // Disconnct from remote host
                 // Abort Thread
@@ -277,8 +279,18 @@ namespace Obmemex.Base.IO.Ethernet
                     dataReceive = new byte[oEthernetSetup.MemoryRx];
                     responseData = String.Empty;
 
-                    // Read the stream - if data -> arises triggers the data recived event
-                    bytesread = stream.Read(dataReceive, 0, dataReceive.Length);
+                    // Read the stream - if data -> arises triggers the data recived event. A read of
+                    // 0 bytes means the peer closed the link; a reset ends the loop as well.
+                    try
+                    {
+                        bytesread = stream.Read(dataReceive, 0, dataReceive.Length);
+                    }
+                    catch (System.IO.IOException e)
+                    {
+                        Logger.Logger.LogError(e.Message);
+                        break;
+                    }
+                    if (bytesread == 0) break;
                     // Only the bytesread bytes are decoded. DataByteArray still holds the whole
                     // buffer: with MemoryRx 1024 and 5 bytes read, the array length is 1024 and
                     // NumReceived is 5.
@@ -348,11 +360,11 @@ namespace Obmemex.Base.IO.Ethernet
                 {
                     Logger.Logger.LogError(e.Message);
                     if (ErrorReceived != null) ErrorReceived(this, new DataStreamEventArgs(e.Message));
+                    // A send that threw is logged, raised through ErrorReceived and returns -2.
+                    return -2;
                 }
 
 
-                // This returns 0 even when the send threw. That failure shows up only in the log
-                // and through ErrorReceived.
                 return 0;
             }
             else
@@ -379,7 +391,7 @@ namespace Obmemex.Base.IO.Ethernet
                 }
                 else
                 {
-                    udp.Send(send_buffer, lenght, oEthernetSetup.IPAddr, oEthernetSetup.Port);
+                    udp.Client.SendTo(send_buffer, offset, lenght, SocketFlags.None, new IPEndPoint(IPAddress.Parse(oEthernetSetup.IPAddr), oEthernetSetup.Port));
                 }
 
                 return 0;

@@ -100,8 +100,7 @@ namespace Obmemex.Base.IO.EthernetServer
         [Category("Setup Transmission"), Browsable(true)]
         public Newline RxNewline
         {
-            // RxLineEnd is refreshed only when this getter runs, not when the value is set, so
-            // read RxNewline once after changing it.
+            // RxLineEnd is refreshed when this getter runs, and the setter runs it.
             get 
             {
                 switch (Rx_temp_value)
@@ -117,7 +116,7 @@ namespace Obmemex.Base.IO.EthernetServer
                 }
                 return Rx_temp_value;
             }
-            set { Rx_temp_value = value; } 
+            set { Rx_temp_value = value; Rx_temp_value = RxNewline; } 
         }
 
         [Browsable(false)]
@@ -131,8 +130,8 @@ namespace Obmemex.Base.IO.EthernetServer
         [Category("Setup Transmission"), Browsable(true)]
         public Newline TxNewline
         {
-            // TxLineEnd is refreshed only when this getter runs, not when the value is set.
-            // WriteString appends TxLineEnd, so read TxNewline after changing it.
+            // TxLineEnd is refreshed when this getter runs, and the setter runs it. WriteString
+            // appends TxLineEnd.
             get 
             {
                 switch (Tx_temp_value)
@@ -148,7 +147,7 @@ namespace Obmemex.Base.IO.EthernetServer
                 }
                 return Tx_temp_value; 
             }
-            set { Tx_temp_value = value; } 
+            set { Tx_temp_value = value; Tx_temp_value = TxNewline; } 
         }
 
         [Browsable(false)]
@@ -302,6 +301,8 @@ namespace Obmemex.Base.IO.EthernetServer
 
                     ListenThread = new Thread(new ThreadStart(ListenForClients));
                     ListenThread.Priority = ThreadPriority.Normal;
+                    // Background threads do not keep the process alive once the host has closed.
+                    ListenThread.IsBackground = true;
                     ListenThread.Start();
                 }
                 else//UDP
@@ -318,6 +319,7 @@ namespace Obmemex.Base.IO.EthernetServer
 
                     ListenThreadUDP = new Thread(new ThreadStart(ListenForInMexUDP));
                     ListenThreadUDP.Priority = ThreadPriority.Normal;
+                    ListenThreadUDP.IsBackground = true;
                     ListenThreadUDP.Start();
                 }
 
@@ -371,6 +373,10 @@ namespace Obmemex.Base.IO.EthernetServer
             }
             else
             {
+                // Returned when Connect was never called for UDP.
+                if (udp_server == null)
+                    return -1;
+
                 ListenThreadUDP.Abort();
                 bUDPlisten = true;
                 bUDPisActive = false;
@@ -426,10 +432,10 @@ namespace Obmemex.Base.IO.EthernetServer
                     Logger.Logger.LogError(e.Message);
                     if (ErrorReceived != null)
                         ErrorReceived(this, new DataStreamEventArgs(e.Message));
+                    // A send that threw is reported through ErrorReceived and returns -2.
+                    return -2;
                 }
 
-                // 0 is returned even if the send threw. The failure is reported only through
-                // ErrorReceived.
                 return 0;
             }
             else
@@ -484,6 +490,7 @@ namespace Obmemex.Base.IO.EthernetServer
 
                         // Each client is served on its own thread.
                         Thread clientThread = new Thread(new ParameterizedThreadStart(HandleClientComm));
+                        clientThread.IsBackground = true;
                         clientThread.Start(client);
                     }
                     else
@@ -501,7 +508,7 @@ namespace Obmemex.Base.IO.EthernetServer
         private void HandleClientComm(object client)
         {
             // Every new client overwrites the shared tcpClient and stream, so writes always target
-            // the last client to connect.
+            // the last client to connect. Each thread reads and closes only its own client.
             tcpClient = (TcpClient)client;
             stream = tcpClient.GetStream();
 
@@ -518,7 +525,7 @@ namespace Obmemex.Base.IO.EthernetServer
                 try
                 {
                     //blocks until a client sends a message
-                    bytesread = stream.Read(dataReceive, 0, 4096);
+                    bytesread = ((TcpClient)client).GetStream().Read(dataReceive, 0, 4096);
                     // One read is one event. A message may arrive split across reads or merged
                     // with the next, and RxLineEnd is appended per chunk, not per line.
                     responseData = Encoding.ASCII.GetString(dataReceive, 0, bytesread);
@@ -534,7 +541,7 @@ namespace Obmemex.Base.IO.EthernetServer
                     break;
                 }
             } while (bytesread != 0);
-            tcpClient.Close();
+            ((TcpClient)client).Close();
         }
 	    #endregion
         

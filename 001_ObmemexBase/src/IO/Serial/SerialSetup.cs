@@ -10,8 +10,8 @@ namespace Obmemex.Base.IO.Serial
     public class SerialSetup
     {
         /// <summary>
-        /// As in EthernetSetup, RxLineEnd and TxLineEnd follow the chosen Newline only once
-        /// RxNewline or TxNewline has been read.
+        /// As in EthernetSetup, RxLineEnd and TxLineEnd follow the chosen Newline once RxNewline
+        /// or TxNewline has been read or set.
         /// </summary>
         private Newline Rx_temp_value;
 
@@ -89,7 +89,7 @@ namespace Obmemex.Base.IO.Serial
                 return Rx_temp_value;
             }
 
-            set { Rx_temp_value = value; }
+            set { Rx_temp_value = value; Rx_temp_value = RxNewline; }
         }
 
         [Browsable(false)]
@@ -120,7 +120,7 @@ namespace Obmemex.Base.IO.Serial
                 return Tx_temp_value;
             }
 
-            set { Tx_temp_value = value; }
+            set { Tx_temp_value = value; Tx_temp_value = TxNewline; }
         }
 
         [Browsable(false)]

@@ -347,8 +347,8 @@ namespace Obmemex.Base.IO.Serial
 
 		private void oSerialPort_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
 		{
-			Obmemex.Logger.Logger.LogError(e.ToString());					  
-			if(ErrorReceived != null){this.ErrorReceived( this, new DataStreamEventArgs(e.ToString()));}
+			Obmemex.Logger.Logger.LogError(e.EventType.ToString());					  
+			if(ErrorReceived != null){this.ErrorReceived( this, new DataStreamEventArgs(e.EventType.ToString()));}
 		}
 		#endregion
 		#region IFile Members
@@ -377,6 +377,8 @@ namespace Obmemex.Base.IO.Serial
 				{
 					components.Dispose();
 				}
+				// Disposing the port closes it, so it is free for other programs.
+				oSerialPort.Dispose();
 			}
 			base.Dispose( disposing );
 		}
