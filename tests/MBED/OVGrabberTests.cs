@@ -22,6 +22,8 @@ namespace Obmemex.Tests.MBED
         public void InitSnapBuildsTheFrameAndSettingsBecomeRegisterWrites()
         {
             var oControl = new OVGrabberUserControl { IsConnected = true };
+            // The frame must reach the picture on the thread that owns it.
+            Control.CheckForIllegalCrossThreadCalls = true;
             try
             {
                 using (var oForm = new Form())
@@ -61,14 +63,55 @@ namespace Obmemex.Tests.MBED
                     Assert.Equal(1, iFrames);
 
                     var oPicture = (PictureBox)find("pictureBoxGrab");
-                    Assert.True(TestPath.WaitUntil(() => oPicture.Image != null));
+                    Assert.True(TestPath.WaitUntil(() => { Application.DoEvents(); return oPicture.Image != null; }));
                     Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), ((Bitmap)oPicture.Image).GetPixel(0, 0).ToArgb());
                     Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), ((Bitmap)oPicture.Image).GetPixel(159, 119).ToArgb());
+                    Assert.True(TestPath.WaitUntil(() => { Application.DoEvents(); return find("textBoxCamInfo").Text.StartsWith("Time Acquisition: "); }));
 
                     var oSettings = (CameraSettings)((PropertyGrid)find("propertyGrid1")).SelectedObject;
                     oSettings.Brightness = "+1";
                     ShowImageTests.Click(oControl, "propertyGrid1_PropertyValueChanged");
                     Assert.Equal(new[] { "init RGB 19200", "snap", "ov_w085024" }, lCommands);
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                oControl.Close();
+            }
+        }
+
+        [Fact]
+        public void FullResolutionColourFrameIsBuiltWhileTheNextOneStarts()
+        {
+            var oControl = new OVGrabberUserControl { IsConnected = true };
+            try
+            {
+                using (var oForm = new Form())
+                {
+                    oForm.Controls.Add(oControl);
+                    oForm.Show();
+                    int iFrames = 0;
+                    oControl.FrameEnd += (s, e) => iFrames++;
+                    var oSettings = (CameraSettings)((PropertyGrid)oControl.Controls.Find("propertyGrid1", true)[0]).SelectedObject;
+                    oSettings.X_Resolution = "640";
+
+                    ShowImageTests.Click(oControl, "buttonInit_Click_1");
+                    ShowImageTests.Click(oControl, "buttonSnap_Click");
+                    oControl.WriteData(Chunk(Encoding.ASCII.GetBytes("sRt\n")));
+                    byte[] bWhite = new byte[9600];
+                    for (int i = 0; i < bWhite.Length; i++) bWhite[i] = 0xFF;
+                    for (int i = 0; i < 640 * 480 * 2 / 9600; i++)
+                    {
+                        oControl.WriteData(Chunk(bWhite));
+                    }
+                    Assert.Equal(1, iFrames);
+                    // The next frame's start marker comes while this one is being built.
+                    oControl.WriteData(Chunk(Encoding.ASCII.GetBytes("sRt\n")));
+
+                    var oPicture = (PictureBox)oControl.Controls.Find("pictureBoxGrab", true)[0];
+                    Assert.True(TestPath.WaitUntil(() => { Application.DoEvents(); return oPicture.Image != null; }));
+                    Assert.Equal(Color.White.ToArgb(), ((Bitmap)oPicture.Image).GetPixel(639, 479).ToArgb());
                 }
             }
             finally

@@ -131,7 +131,6 @@ namespace Obmemex.MBED.Accelerometer
             this.radioButtonSample64.TabIndex = 32;
             this.radioButtonSample64.Text = "64 Samples/Second";
             this.radioButtonSample64.UseVisualStyleBackColor = true;
-            this.radioButtonSample64.CheckedChanged += new System.EventHandler(this.radioButtonSample64_Click);
             this.radioButtonSample64.Click += new System.EventHandler(this.radioButtonSample64_Click);
             // 
             // radioButtonSample120

@@ -39,10 +39,6 @@ namespace Obmemex.MBED.Accelerometer
             SetSample(iSampleVal);
         }
 
-        /// <summary>
-        /// The designer also hooks this to the button's CheckedChanged, so it runs whenever the
-        /// button is checked or unchecked, not only on click.
-        /// </summary>
         private void radioButtonSample64_Click(object sender, EventArgs e)
         {
             iSampleVal = 1;

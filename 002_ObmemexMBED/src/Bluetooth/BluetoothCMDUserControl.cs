@@ -287,6 +287,7 @@ namespace Obmemex.MBED.Bluetooth
             BlueModeForm pForm = new BlueModeForm("Transparent Mode");
             // ShowDialog is modal, so this handler does not return until the mode form is closed.
             pForm.ShowDialog();
+            pForm.Dispose();
         }
 
         private void radioButton2_Click(object sender, EventArgs e)
@@ -300,6 +301,7 @@ namespace Obmemex.MBED.Bluetooth
             this.textBoxINFO.Text = "Test Command";
             BlueModeForm pForm = new BlueModeForm("AT Mode");
             pForm.ShowDialog();
+            pForm.Dispose();
         }
 
         private void toolStripMenuItemClear_Click(object sender, EventArgs e)

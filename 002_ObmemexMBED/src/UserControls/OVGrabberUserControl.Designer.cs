@@ -17,6 +17,7 @@ namespace Obmemex.MBED.UserControls
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OVGrabberUserControl));
             this.panelCamera = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -35,9 +36,9 @@ namespace Obmemex.MBED.UserControls
             this.groupBoxProp = new System.Windows.Forms.GroupBox();
             this.propertyGrid1 = new System.Windows.Forms.PropertyGrid();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.oImageListOV = new System.Windows.Forms.ImageList();
-            this.oTimer = new System.Windows.Forms.Timer();
-            this.oContextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip();
+            this.oImageListOV = new System.Windows.Forms.ImageList(this.components);
+            this.oTimer = new System.Windows.Forms.Timer(this.components);
+            this.oContextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();

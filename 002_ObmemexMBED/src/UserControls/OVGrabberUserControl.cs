@@ -225,7 +225,7 @@ namespace Obmemex.MBED.UserControls
 
 
                 // ivarColor sizes the receive buffer. A combination not listed leaves it at its
-                // previous value, and so does 640 with any format but RAW.
+                // previous value; 640 takes the largest factor with any format.
                 if (sFormat == "BAW" & (oCam.width * oCam.height) == (160 * 120))
                 {
                     oCam.ivarColor = 1;
@@ -242,7 +242,7 @@ namespace Obmemex.MBED.UserControls
                 {
                     oCam.ivarColor = 8;
                 }
-                else if (sFormat == "RAW" & (oCam.width * oCam.height) == (640 * 480))
+                else if ((oCam.width * oCam.height) == (640 * 480))
                 {
                     oCam.ivarColor = 16;
                 }
@@ -350,9 +350,9 @@ namespace Obmemex.MBED.UserControls
 
                     bTestMode = true;
                     sDataResponse = "";
-                    // This is a reference to the same array, not a copy. The next start marker
-                    // clears it, and so does the next Snap or Grab.
-                    oCam.data = rawimageOriginal;
+                    // The worker gets a copy, because the next start marker clears the buffer, and
+                    // so does the next Snap or Grab, while the picture may still be being built.
+                    oCam.data = (byte[])rawimageOriginal.Clone();
 
                     // bSnap must be set before Set(), because the worker skips a wake-up while the
                     // flag is false.
@@ -388,7 +388,7 @@ namespace Obmemex.MBED.UserControls
 
                     bTestMode = true;
                     sDataResponse = "";
-                    oCam.data = rawimageOriginal;
+                    oCam.data = (byte[])rawimageOriginal.Clone();
 
 
 
@@ -412,10 +412,9 @@ namespace Obmemex.MBED.UserControls
         }
 
         /// <summary>
-        /// Because the handle is static, all instances of this control share one AutoResetEvent.
-        /// Each Set releases a single waiting thread.
+        /// Each instance has its own AutoResetEvent, so a Set releases only this control's worker.
         /// </summary>
-        private static EventWaitHandle _waitHandle = new AutoResetEvent(false);
+        private EventWaitHandle _waitHandle = new AutoResetEvent(false);
 
         /// <summary>
         /// Worker loop. It waits for a completed frame, builds the bitmap, and counts the frame for
@@ -433,7 +432,13 @@ namespace Obmemex.MBED.UserControls
                     iNumberFrame++;
 
 
-                    pictureBoxGrab.Image = (Bitmap)img_original;
+                    // The picture boxes belong to the UI thread, so they are changed there; the
+                    // previous frame's picture is released as the new one replaces it.
+                    Invoke(new MethodInvoker(() =>
+                    {
+                        if (pictureBoxGrab.Image != null) pictureBoxGrab.Image.Dispose();
+                        pictureBoxGrab.Image = (Bitmap)img_original;
+                    }));
 
                     timer2.Stop();
 
@@ -442,7 +447,7 @@ namespace Obmemex.MBED.UserControls
                     // display is updated instead.
                     if (bGrabOn == false)
                     {
-                        pictureBoxCapGrab.Image = null;
+                        Invoke(new MethodInvoker(() => pictureBoxCapGrab.Image = null));
                         ShowTime();
                     }
                     bSnap = false;
