@@ -30,7 +30,7 @@ namespace Obmemex.Base
         /// <summary>
         /// Number of ROI corners captured so far, either 0 or 1.
         /// </summary>
-        int iVar = 0;
+        int iRoiCorners = 0;
         Point P1, P2;
         bool bROIEnable = false;
         float iAddFactorX = 1F;
@@ -367,7 +367,7 @@ namespace Obmemex.Base
         {
             //Calcolo fattore di scala per ricalcolare la posizione delle blops
             sPath = LFile[index - 1];
-            Bitmap Image = new Bitmap(sPath);
+            Bitmap oImage = new Bitmap(sPath);
             // The ratios follow the current PictureBox mode, which Blob sets to stretch.
             if (pictureBoxImage.SizeMode == PictureBoxSizeMode.Normal)
             {
@@ -379,10 +379,10 @@ namespace Obmemex.Base
                 // In Stretch mode these ratios map image pixels to picture box pixels. A
                 // 339-pixel-wide box showing a 678-pixel image gives 0.5. The sizes come from the
                 // file on disk, not from GrayImage.
-                iAddFactorX = (float)pictureBoxImage.Width / (float)(Image.Width);
-                iAddFactorY = (float)pictureBoxImage.Height / (float)(Image.Height);
+                iAddFactorX = (float)pictureBoxImage.Width / oImage.Width;
+                iAddFactorY = (float)pictureBoxImage.Height / oImage.Height;
             }
-            Image.Dispose();
+            oImage.Dispose();
         }
 
         private void buttonBlob_Click(object sender, EventArgs e)
@@ -407,25 +407,25 @@ namespace Obmemex.Base
                 }
                 FactoreScale();
                 //Fattore di scala di coordinate dell'immagine sul picture box
-                List<structBlob> o = SetProcessingObj.Blobs(InputImage);
-                if (o.Capacity != 0)
+                List<structBlob> oBlobs = SetProcessingObj.Blobs(InputImage);
+                if (oBlobs.Capacity != 0)
                 {
-                    textBoxNBlobs.Text = o[0].count.ToString();
-                    pictureBoxImage.Image = o[0].BlobImage;
+                    textBoxNBlobs.Text = oBlobs[0].count.ToString();
+                    pictureBoxImage.Image = oBlobs[0].BlobImage;
                     // Rectangles are drawn with CreateGraphics straight onto the screen, so the
                     // new image must be painted first or it would cover them. They are lost on the
                     // next repaint.
                     pictureBoxImage.Refresh();
                     //Disegna rettangolo che identifica la blob 
                     int i = 0;
-                    // o[0].count is the blob total and each list entry holds one blob's box, so
-                    // the list must hold at least that many entries.
-                    while (i < o[0].count)
+                    // oBlobs[0].count is the blob total and each list entry holds one blob's box,
+                    // so the list must hold at least that many entries.
+                    while (i < oBlobs[0].count)
                     {
                         Graphics g = pictureBoxImage.CreateGraphics();
 
                         System.Drawing.Pen myPen = new Pen(Color.Green);
-                        g.DrawRectangle(myPen, (o[i].x * iAddFactorX), (o[i].y * iAddFactorY), (o[i].width * iAddFactorX), (o[i].height * iAddFactorY));
+                        g.DrawRectangle(myPen, (oBlobs[i].x * iAddFactorX), (oBlobs[i].y * iAddFactorY), (oBlobs[i].width * iAddFactorX), (oBlobs[i].height * iAddFactorY));
                         myPen.Dispose();
                         g.Dispose();
                         i++;
@@ -433,8 +433,7 @@ namespace Obmemex.Base
                     if (bSaveEnable)
                     {
                         // Only the blob image is saved; the green rectangles exist only on screen.
-                        structBlob o1 = o[0];
-                        o1.BlobImage.Save(Path.Combine(PathImage, "out_" + n + ".bmp"));
+                        oBlobs[0].BlobImage.Save(Path.Combine(PathImage, "out_" + n + ".bmp"));
                         n++;
                     }
                 }               
@@ -472,13 +471,13 @@ namespace Obmemex.Base
                 {
                     InputImage = GrayImage;
                 }
-                Bitmap ThresImage = SetProcessingObj.Median(InputImage);
+                Bitmap MedianImage = SetProcessingObj.Median(InputImage);
                 if (bSaveEnable)
                 {
-                    ThresImage.Save(Path.Combine(PathImage, "out_" + n + ".bmp"));
+                    MedianImage.Save(Path.Combine(PathImage, "out_" + n + ".bmp"));
                     n++;
                 }
-                pictureBoxImage.Image = ThresImage;
+                pictureBoxImage.Image = MedianImage;
             }
             else
             {
@@ -489,24 +488,23 @@ namespace Obmemex.Base
 
         private void pictureBoxImage_MouseClick(object sender, MouseEventArgs e)
         {
-            MouseEventArgs me = (MouseEventArgs)e;
-            // iVar counts captured ROI corners. The first click sends corner 0, the second sends
-            // corner 1 and ends capture. Coordinates are in picture box space, and the scale
-            // factors go with them to the engine.
-            if (bROIEnable && iVar < 2)
+            // iRoiCorners counts captured ROI corners. The first click sends corner 0, the
+            // second sends corner 1 and ends capture. Coordinates are in picture box space, and
+            // the scale factors go with them to the engine.
+            if (bROIEnable && iRoiCorners < 2)
             {
                 FactoreScale();
-                if (iVar == 0)
+                if (iRoiCorners == 0)
                 {
-                    P1 = me.Location;
+                    P1 = e.Location;
                     SetProcessingObj.SetCoordinatesROI(P1, 0, iAddFactorX, iAddFactorY);
-                    iVar++;
+                    iRoiCorners++;
                 }
                 else
                 {
-                    P2 = me.Location;
+                    P2 = e.Location;
                     SetProcessingObj.SetCoordinatesROI(P2, 1, iAddFactorX, iAddFactorY);
-                    iVar = 0;
+                    iRoiCorners = 0;
                     bROIEnable = false;
                     buttonBlob.Enabled = true;
                     buttonEdge.Enabled = true;

@@ -1,7 +1,6 @@
 namespace Obmemex.Base.Threading
 {
     using System.Runtime.InteropServices;
-    using System.Threading;
     using System;
     public class ThreadCpuAffinity
     {
@@ -23,7 +22,6 @@ namespace Obmemex.Base.Threading
             iCpuID--;
 
             int cpuNum = System.Environment.ProcessorCount;
-            Thread thd = Thread.CurrentThread;
 
             // With Accomodate, an out-of-range ID wraps: ID 9 on 4 processors becomes index 8 % 4
             // = 0.
@@ -55,8 +53,6 @@ namespace Obmemex.Base.Threading
                 SetThreadAffinityMask(GetCurrentThread(), new IntPtr(-1));
                 return true;
             }
-
-            Thread thd = Thread.CurrentThread;
 
             int cpuNum = System.Environment.ProcessorCount;
             ulong mask = 0;

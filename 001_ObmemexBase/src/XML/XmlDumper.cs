@@ -49,7 +49,7 @@ namespace Obmemex.Base.XML
         /// </summary>
         public static object XmlConfigDeserialize(string sPath, Type oType)
         {
-            object ssss;
+            object oConfig;
             var streamReader = default(StreamReader);
             try
             {
@@ -58,11 +58,11 @@ namespace Obmemex.Base.XML
                 // DTDs are prohibited and no resolver is set, so documents cannot pull in external
                 // entities.
                 var xmlReader = XmlReader.Create(streamReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
-                ssss = xmlSerializer.Deserialize(xmlReader);
+                oConfig = xmlSerializer.Deserialize(xmlReader);
                 xmlReader.Close();
                 streamReader.Close();
                 streamReader.Dispose();
-                return ssss;
+                return oConfig;
             }
             catch (Exception e)
             {

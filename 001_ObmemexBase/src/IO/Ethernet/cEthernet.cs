@@ -241,7 +241,6 @@ namespace Obmemex.Base.IO.Ethernet
 
                     // Dispose Object
                     udp.Close();
-                    udp.Close();
                     udp = null;
                 }
 

@@ -383,7 +383,6 @@ namespace Obmemex.Base.IO.EthernetServer
 
                 System.Threading.Thread.Sleep(100);
                 udp_server.Close();
-                udp_server.Close();
                 udp_server = null;
                 return 0;
             }
@@ -525,7 +524,7 @@ namespace Obmemex.Base.IO.EthernetServer
                 try
                 {
                     //blocks until a client sends a message
-                    bytesread = ((TcpClient)client).GetStream().Read(dataReceive, 0, 4096);
+                    bytesread = ((TcpClient)client).GetStream().Read(dataReceive, 0, dataReceive.Length);
                     // One read is one event. A message may arrive split across reads or merged
                     // with the next, and RxLineEnd is appended per chunk, not per line.
                     responseData = Encoding.ASCII.GetString(dataReceive, 0, bytesread);

@@ -160,7 +160,7 @@ namespace Obmemex.Base.IO.Serial
 				// GetField finds no such field, SetValue fails on null and the catch below reports
 				// it.
 				FieldInfo fieldToChange = attribute.GetType().GetField("isReadOnly", BindingFlags.Instance | BindingFlags.NonPublic);
-				fieldToChange.SetValue(attribute, (bool)!DesignMode);
+				fieldToChange.SetValue(attribute, !DesignMode);
 			}
 			catch (Exception e)
 			{
