@@ -12,7 +12,7 @@ namespace Obmemex.MBED.About
 {
     public partial class AboutUserControl : UserControl
     {
-        private List<string> _attributes;
+        private List<string> _textVersion;
 
         #region CONSTRUCTOR
 
@@ -75,15 +75,15 @@ namespace Obmemex.MBED.About
             {
                 // Never returns null. A missing list, including one set to null, is replaced by a
                 // new empty list on the next read.
-                if (_attributes == null)
+                if (_textVersion == null)
                 {
-                    _attributes = new List<string>();
+                    _textVersion = new List<string>();
                 }
-                return _attributes;
+                return _textVersion;
             }
             set
             {
-                _attributes = value;
+                _textVersion = value;
             }
         }
 
@@ -106,20 +106,20 @@ namespace Obmemex.MBED.About
                 {
                     panelDonate.Visible = false;
                 }
-                // Size is a struct, so s1 is a copy. The picture box changes only when s1 is
-                // assigned back below.
-                Size s1 = pictureBox1.Size;
+                // Size is a struct, so oSize is a copy. The picture box changes only when oSize
+                // is assigned back below.
+                Size oSize = pictureBox1.Size;
                 // Both sizes at 0 means unset and falls back to 230 wide by 170 high. Any other
                 // pair is used as given.
                 if ((iSizeH == 0) & (iSizeW == 0))
                 {
-                    s1.Height = 170;
-                    s1.Width = 230;
+                    oSize.Height = 170;
+                    oSize.Width = 230;
                 }
                 else
                 {
-                    s1.Height = iSizeH;
-                    s1.Width = iSizeW;
+                    oSize.Height = iSizeH;
+                    oSize.Width = iSizeW;
                 }
 
                 if (ImageResourcesName != null)
@@ -129,26 +129,26 @@ namespace Obmemex.MBED.About
                     ResourceManager rm = new ResourceManager(typeof(Resources));
                     pictureBox1.Image = (System.Drawing.Image)rm.GetObject(ImageResourcesName);
                 }
-                pictureBox1.Size = s1;
+                pictureBox1.Size = oSize;
                 textBox1.Clear();
                 int iPositionView = 0;
                 // Entries are matched with Contains, not by prefix. Example: "Version:", "+V1.0",
                 // "* fix" gives node 0 "Version:" and node 1 "V1.0", with the counter at 1, so
                 // "fix" becomes a child of node 1. The leading "Version:" entry is what lines the
                 // counter up with the latest "+V" node.
-                foreach (string temp in this.TextVersion)
+                foreach (string sLine in this.TextVersion)
                 {
-                    if (temp.Contains("Version:"))
+                    if (sLine.Contains("Version:"))
                     { 
-                        treeView1.Nodes.Add(temp + "\n");
+                        treeView1.Nodes.Add(sLine + "\n");
                     }
 
-                   if (temp.Contains("+V"))
+                   if (sLine.Contains("+V"))
                     {
-                        treeView1.Nodes.Add(temp.Remove(0, 1));
+                        treeView1.Nodes.Add(sLine.Remove(0, 1));
                         iPositionView++;
                     }
-                   else  if (temp.Contains("* ")) treeView1.Nodes[iPositionView].Nodes.Add(temp.Remove(0, 2));
+                   else  if (sLine.Contains("* ")) treeView1.Nodes[iPositionView].Nodes.Add(sLine.Remove(0, 2));
                 }
                 treeView1.ExpandAll();
             }

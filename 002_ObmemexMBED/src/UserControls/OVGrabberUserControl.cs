@@ -44,8 +44,8 @@ namespace Obmemex.MBED.UserControls
         #endregion
 
         #region STACKWATCH
-        Stopwatch timer1 = new Stopwatch();
-        Stopwatch timer2 = new Stopwatch();
+        Stopwatch oAcquisitionWatch = new Stopwatch();
+        Stopwatch oProcessingWatch = new Stopwatch();
         #endregion
 
         #region CAMERA
@@ -81,13 +81,13 @@ namespace Obmemex.MBED.UserControls
         string sBrightness;
         string sContrast;
 
-        bool sTempAEC;
+        bool bTempAEC;
         string sAEC;
 
-        bool sTempflipped;
+        bool bTempFlipped;
         string sFlipped;
 
-        bool sTempMirrored;
+        bool bTempMirrored;
         string sMirrored;
         #endregion
 
@@ -149,9 +149,9 @@ namespace Obmemex.MBED.UserControls
             // actually changed.
             sTempBrightness = oCamSet.Brightness;
             sTempContrast = oCamSet.Contrast;
-            sTempAEC = oCamSet.AEC_AWB_AGC;
-            sTempflipped = oCamSet.flipped;
-            sTempMirrored = oCamSet.Mirrored;
+            bTempAEC = oCamSet.AEC_AWB_AGC;
+            bTempFlipped = oCamSet.flipped;
+            bTempMirrored = oCamSet.Mirrored;
 
             timerfps.Tick += new EventHandler(timer_Tick_FPS);
             timerfps.Interval = 1000;
@@ -170,9 +170,8 @@ namespace Obmemex.MBED.UserControls
 
                         sFormat = "BAW";
                         oCam.format = 8;
-                        // iTempColor is the bytes per pixel that WriteData uses to decide when a
-                        // frame is complete.
-                        iTempColor = 1;
+                        // WriteData uses the bytes per pixel to decide when a frame is complete.
+                        iBytesPerPixel = 1;
                         break;
 
                     case "RGB565":
@@ -180,21 +179,21 @@ namespace Obmemex.MBED.UserControls
 
                         sFormat = "RGB";
                         oCam.format = 16;
-                        iTempColor = 2;
+                        iBytesPerPixel = 2;
                         break;
 
                     case "YUVtoRGB":
 
                         sFormat = "YUV";
                         oCam.format = 24;
-                        iTempColor = 2;
+                        iBytesPerPixel = 2;
                         break;
 
                     case "RAW_Bayer":
 
                         sFormat = "RAW";
                         oCam.format = 24;
-                        iTempColor = 1;
+                        iBytesPerPixel = 1;
                         break;
                 }
 
@@ -306,7 +305,7 @@ namespace Obmemex.MBED.UserControls
             }
         }
 
-        private int iTempColor;
+        private int iBytesPerPixel;
         public void WriteData(object ByteImage)
         {
             BDataReceive = ((Obmemex.Base.IO.Ethernet.cEthernet.DataReceivedStruct)ByteImage).DataByteArray;
@@ -327,7 +326,7 @@ namespace Obmemex.MBED.UserControls
             {
                 if (sDataResponse.Contains("sRt"))
                 {
-                    timer1.Start();
+                    oAcquisitionWatch.Start();
 
 
                     // This needs rawimageOriginal to exist already. Only the Snap or Grab handlers
@@ -379,10 +378,10 @@ namespace Obmemex.MBED.UserControls
 
                 // Only an exact match of the running total ends the frame. For example, 160x120
                 // RGB565 expects 160*120*2 = 38400 bytes.
-                if (iTotalRead == (oCam.width * oCam.height) * iTempColor)
+                if (iTotalRead == (oCam.width * oCam.height) * iBytesPerPixel)
                 {
-                    timer1.Stop();
-                    timer2.Start();
+                    oAcquisitionWatch.Stop();
+                    oProcessingWatch.Start();
 
                     iTotalRead -= 4;
 
@@ -437,10 +436,10 @@ namespace Obmemex.MBED.UserControls
                     Invoke(new MethodInvoker(() =>
                     {
                         if (pictureBoxGrab.Image != null) pictureBoxGrab.Image.Dispose();
-                        pictureBoxGrab.Image = (Bitmap)img_original;
+                        pictureBoxGrab.Image = img_original;
                     }));
 
-                    timer2.Stop();
+                    oProcessingWatch.Stop();
 
 
                     // Timings are shown only for single snaps. While grabbing, the frame rate
@@ -461,12 +460,13 @@ namespace Obmemex.MBED.UserControls
         private void ShowTime()
         {
 
-            // timer1 spans from the start marker to the last byte received. timer2 spans from
-            // frame completion to the finished bitmap. Both are reset after display.
-            InvokeTextbox.StampOnTextbox("Time Acquisition: " + Convert.ToString(timer1.ElapsedMilliseconds) + "ms - Time Processing: " + Convert.ToString(timer2.ElapsedMilliseconds) + "ms", textBoxCamInfo);
-            Logger.Logger.LogInformation("Time Acquisition: " + Convert.ToString(timer1.ElapsedMilliseconds) + "ms - Time Processing: " + Convert.ToString(timer2.ElapsedMilliseconds) + "ms");
-            timer1.Reset();
-            timer2.Reset();
+            // oAcquisitionWatch spans from the start marker to the last byte received.
+            // oProcessingWatch spans from frame completion to the finished bitmap.
+            // Both are reset after display.
+            InvokeTextbox.StampOnTextbox("Time Acquisition: " + Convert.ToString(oAcquisitionWatch.ElapsedMilliseconds) + "ms - Time Processing: " + Convert.ToString(oProcessingWatch.ElapsedMilliseconds) + "ms", textBoxCamInfo);
+            Logger.Logger.LogInformation("Time Acquisition: " + Convert.ToString(oAcquisitionWatch.ElapsedMilliseconds) + "ms - Time Processing: " + Convert.ToString(oProcessingWatch.ElapsedMilliseconds) + "ms");
+            oAcquisitionWatch.Reset();
+            oProcessingWatch.Reset();
         }
         #endregion
 
@@ -638,7 +638,7 @@ namespace Obmemex.MBED.UserControls
 
                 // Only settings that differ from the last values sent are written to the board.
                 // After that, all stored values are updated together.
-                if (oCamSet.Brightness != sTempBrightness || oCamSet.Contrast != sTempContrast || oCamSet.AEC_AWB_AGC != sTempAEC || oCamSet.flipped != sTempflipped || oCamSet.Mirrored != sTempMirrored)
+                if (oCamSet.Brightness != sTempBrightness || oCamSet.Contrast != sTempContrast || oCamSet.AEC_AWB_AGC != bTempAEC || oCamSet.flipped != bTempFlipped || oCamSet.Mirrored != bTempMirrored)
                 {
                     if (oCamSet.Brightness != sTempBrightness)
                     {
@@ -702,7 +702,7 @@ namespace Obmemex.MBED.UserControls
 
 
 
-                    if (oCamSet.AEC_AWB_AGC != sTempAEC)
+                    if (oCamSet.AEC_AWB_AGC != bTempAEC)
                     {
 
                         if (oCamSet.AEC_AWB_AGC == true)
@@ -720,15 +720,15 @@ namespace Obmemex.MBED.UserControls
                         }
                     }
 
-                    if (oCamSet.flipped != sTempflipped)
+                    if (oCamSet.flipped != bTempFlipped)
                     {
                         if (oCamSet.flipped == true)
                         {
-                            sFlipped = OVReg.WriteBit1Reg((byte)0x1e, 0x10);
+                            sFlipped = OVReg.WriteBit1Reg(0x1e, 0x10);
                         }
                         else if (oCamSet.flipped == false)
                         {
-                            sFlipped = OVReg.WriteBit0Reg((byte)0x1e, 0x10);
+                            sFlipped = OVReg.WriteBit0Reg(0x1e, 0x10);
                         }
 
                         if (DataReceived != null)
@@ -738,7 +738,7 @@ namespace Obmemex.MBED.UserControls
                     }
 
 
-                    if (oCamSet.Mirrored != sTempMirrored)
+                    if (oCamSet.Mirrored != bTempMirrored)
                     {
                         // The polarity is the reverse of flip: Mirrored true clears bit 0x20,
                         // while flipped true sets bit 0x10.
@@ -760,9 +760,9 @@ namespace Obmemex.MBED.UserControls
 
                     sTempBrightness = oCamSet.Brightness;
                     sTempContrast = oCamSet.Contrast;
-                    sTempAEC = oCamSet.AEC_AWB_AGC;
-                    sTempflipped = oCamSet.flipped;
-                    sTempMirrored = oCamSet.Mirrored;
+                    bTempAEC = oCamSet.AEC_AWB_AGC;
+                    bTempFlipped = oCamSet.flipped;
+                    bTempMirrored = oCamSet.Mirrored;
 
                 }
                 #endregion
